@@ -7,7 +7,7 @@ using System.Threading;
 
 namespace LumeneraCamera
     {
-    class LucamClass
+    public class LucamClass
         {      
         #region constructor
         public LucamClass()

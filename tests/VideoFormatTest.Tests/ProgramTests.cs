@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Lumenera.USB;
+using Xunit;
+using MainForm = VideoFormatTest.VideoFormatTest;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// The jobs of the main window, clicked through on the stand-in camera.
+    /// </summary>
+    public class ProgramTests : IDisposable
+    {
+        private readonly MainForm form = new MainForm();
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public ProgramTests()
+        {
+            Directory.CreateDirectory(folder);
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            if (Cam != null && Cam.CHandle != IntPtr.Zero)
+            {
+                Cam.CameraReset();
+                Cam.CameraClose();
+            }
+            form.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private LumeneraCamera.LucamClass Cam
+        {
+            get { return (LumeneraCamera.LucamClass)typeof(MainForm).GetField("cam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form); }
+        }
+
+        private static T Get<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        private T Get<T>(string name) where T : Control
+        {
+            return Get<T>(form, name);
+        }
+
+        private void Set(string box, object value)
+        {
+            Get<TextBox>(box).Text = value.ToString();
+        }
+
+        // Clicks the button and closes each modal window the click opens; returns what they said.
+        private static List<string> Click(Button button)
+        {
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    shown.Add(message != null ? (string)message.GetValue(dialog) : string.Join("\n", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Dispose();
+            return shown;
+        }
+
+        private List<string> Click(string button)
+        {
+            return Click(Get<Button>(button));
+        }
+
+        private List<string> Connect(int index)
+        {
+            Set("CamIndexTB", index);
+            return Click("ConnectionBtn");
+        }
+
+        [Fact]
+        public void ConnectShowsTheCameraAndDisconnectPutsItBack()
+        {
+            Assert.Empty(Connect(1));
+            Assert.Equal("Dis&connect", Get<Button>("ConnectionBtn").Text);
+            Assert.Equal("1280", Get<TextBox>("WidthTB").Text);
+
+            Assert.Empty(Click("ConnectionBtn"));
+            Assert.Equal("&Connect", Get<Button>("ConnectionBtn").Text);
+            Assert.Equal(" ", Get<TextBox>("WidthTB").Text);
+        }
+    }
+}
