@@ -656,9 +656,9 @@ namespace VideoFormatTest
                     }
                     Lumenera.USB.dll.LucamStreamVideoControl(cam.CHandle, Lumenera.USB.dll.LucamStreamMode.STREAM_STOP, 0);
                 }
-                // Stage 2 also runs nbstage1 times. Each cycle goes main to first frame and then
+                // Stage 2 runs nbstage2 times. Each cycle goes main to first frame and then
                 // to second frame, with delay2 ms after each stream start.
-                for (int k = 0; k < nbstage1; k++)
+                for (int k = 0; k < nbstage2; k++)
                 {
                     /* Passage mainFrame => Frame1 */
                     this.Text = String.Format("Test Pass#{0} --> changing frame #{1} {2}x{3}", i, k, frame1.Width, frame1.Height);
@@ -880,7 +880,7 @@ namespace VideoFormatTest
                     System.Threading.Thread.Sleep(delay1);
                 }
                 // Stage 2 alternates the first and second snapshots, with delay2 ms after each.
-                for (int j = 0; j < nbstage1; j++)
+                for (int j = 0; j < nbstage2; j++)
                 {
                     this.Text = String.Format("Test Pass#{0} --> Stage 2a pass #{1} {2}x{3}", i, j, imginfo[1].Format.Width, imginfo[1].Format.Height);
                     logger.Add(this.Text);
