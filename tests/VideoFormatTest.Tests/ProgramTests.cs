@@ -90,6 +90,21 @@ namespace Tests
             return Click("ConnectionBtn");
         }
 
+        // Runs one small test with the log enabled and returns the log's lines.
+        private string[] RunLogged(string button, int stage1, int stage2)
+        {
+            Assert.Empty(Connect(1));
+            Set("NbImagesTB", 2);
+            Set("TestNBPassTB", 1);
+            Set("TestStage1NBTB", stage1);
+            Set("TestStage2NBTB", stage2);
+            string log = Path.Combine(folder, button + ".log");
+            Set("LogFileTB", log);
+            Get<RadioButton>("CreateLogRB").Checked = true;
+            Assert.Empty(Click(button));
+            return File.ReadAllLines(log);
+        }
+
         [Fact]
         public void ConnectShowsTheCameraAndDisconnectPutsItBack()
         {
@@ -100,6 +115,35 @@ namespace Tests
             Assert.Empty(Click("ConnectionBtn"));
             Assert.Equal("&Connect", Get<Button>("ConnectionBtn").Text);
             Assert.Equal(" ", Get<TextBox>("WidthTB").Text);
+        }
+
+        [Fact]
+        public void StartTestLogsEachStageAndTheBlackFrames()
+        {
+            Set("ff1ExposureTB", 0);
+            string[] log = RunLogged("TestBtn", 1, 2);
+
+            Assert.Contains(log, l => Regex.IsMatch(l, @"took 2 images at \S+FPS, 0 were black$"));
+            Assert.Contains(log, l => l.Contains("changing frame #1 640x480"));
+            Assert.Equal(2, log.Count(l => l.EndsWith(" 2 were black")));
+            Assert.Equal(2, log.Count(l => l.EndsWith("Frame List: 0, 1, ")));
+            Assert.Equal(5, log.Count(l => l.Contains("took 2 images at")));
+
+            string unlogged = Path.Combine(folder, "unlogged.log");
+            Set("LogFileTB", unlogged);
+            Get<RadioButton>("CreateLogRB").Checked = false;
+            Click("TestBtn");
+            Assert.False(File.Exists(unlogged));
+        }
+
+        [Fact]
+        public void SnapshotTestLogsEachStage()
+        {
+            string[] log = RunLogged("fastFrameTestBtn", 1, 2);
+
+            Assert.Contains(log, l => l.Contains("Stage 1 pass #0 took 2 images at"));
+            Assert.Contains(log, l => l.Contains("Stage 2b pass #1 took 2 images at"));
+            Assert.Equal(5, log.Count(l => l.EndsWith(", 0 were black")));
         }
     }
 }
