@@ -118,6 +118,31 @@ namespace Tests
         }
 
         [Fact]
+        public void PreviewStreamsAndStopEndsIt()
+        {
+            Connect(1);
+
+            Click("PreviewBtn");
+            Assert.True(Cam.IsStreamingVideo);
+            Assert.True(Get<Button>("WBBtn").Enabled && Get<Button>("CaptureBtn").Enabled);
+
+            Click("PreviewBtn");
+            Assert.False(Cam.IsStreaming);
+            Assert.Empty(Get<Panel>("OutputPanel").Controls);
+            Assert.False(Get<Button>("WBBtn").Enabled);
+        }
+
+        [Fact]
+        public void VersionsShowsTheSerialNumber()
+        {
+            Connect(1);
+
+            string shown = Assert.Single(Click("VersionBtn"));
+
+            Assert.Contains(api.GetSerialNumber(Cam.CHandle).ToString(), shown);
+        }
+
+        [Fact]
         public void StartTestLogsEachStageAndTheBlackFrames()
         {
             Set("ff1ExposureTB", 0);
@@ -144,6 +169,22 @@ namespace Tests
             Assert.Contains(log, l => l.Contains("Stage 1 pass #0 took 2 images at"));
             Assert.Contains(log, l => l.Contains("Stage 2b pass #1 took 2 images at"));
             Assert.Equal(5, log.Count(l => l.EndsWith(", 0 were black")));
+        }
+
+        [Fact]
+        public void QuadrantTestShowsASymmetricGradient()
+        {
+            Connect(1);
+            Click("QuadranVideoTestBtn");
+            var window = Application.OpenForms.OfType<VideoFormatTest.SymmetryTest>().Single();
+
+            Click(Get<Button>(window, "StartBtn"));
+            string result = Get<Label>(window, "ResultLabel").Text;
+            window.Close();
+
+            Func<string, double> mean = name => double.Parse(Regex.Match(result, name + @": ([\d.,]+)").Groups[1].Value);
+            Assert.Equal(mean("Top right"), mean("Bottom left"));
+            Assert.True(mean("Top left") < mean("Bottom right"));
         }
     }
 }
