@@ -118,6 +118,35 @@ namespace Tests
         }
 
         [Fact]
+        public void RefreshShowsTheCameraFormat()
+        {
+            Connect(1);
+            var ff = new dll.LucamFrameFormat { X = 16, Y = 8, Width = 640, Height = 480, SubSampleX = 2, SubSampleY = 2, PixelFormat = dll.LucamPixelFormat.PF_16 };
+            Assert.True(dll.LucamSetFormat(Cam.CHandle, ref ff, 15));
+
+            Click("RefreshBtn");
+
+            Assert.Equal(new[] { "640", "480", "16", "8", "2" }, new[] { "WidthTB", "HeigthTB", "XTB", "YTB", "FactorTB" }.Select(b => Get<TextBox>(b).Text));
+            Assert.True(Get<RadioButton>("Bit16RB").Checked);
+        }
+
+        [Fact]
+        public void UpdateWritesTheBoxesToTheCamera()
+        {
+            Connect(1);
+            Set("WidthTB", 320);
+            Set("HeigthTB", 240);
+            Set("ExposureTB", 5);
+
+            Assert.Empty(Click("UpdateBtn"));
+
+            dll.LucamFrameFormat ff = api.GetFormat(Cam.CHandle);
+            Assert.Equal(320, ff.Width);
+            Assert.Equal(240, ff.Height);
+            Assert.Equal(5, api.GetProperty(Cam.CHandle, dll.LucamProperty.EXPOSURE));
+        }
+
+        [Fact]
         public void PreviewStreamsAndStopEndsIt()
         {
             Connect(1);
@@ -130,6 +159,46 @@ namespace Tests
             Assert.False(Cam.IsStreaming);
             Assert.Empty(Get<Panel>("OutputPanel").Controls);
             Assert.False(Get<Button>("WBBtn").Enabled);
+        }
+
+        [Fact]
+        public void WhiteBalanceMakesTheColourGainsEqual()
+        {
+            Connect(1);
+            api.SetFrameRate(Cam.CHandle, 1000);
+            api.SetProperty(Cam.CHandle, dll.LucamProperty.GAIN_RED, 2);
+            Click("PreviewBtn");
+
+            Assert.Empty(Click("WBBtn"));
+
+            var gains = new[] { dll.LucamProperty.GAIN_RED, dll.LucamProperty.GAIN_BLUE, dll.LucamProperty.GAIN_GRN1, dll.LucamProperty.GAIN_GRN2 };
+            Assert.Single(gains.Select(g => api.GetProperty(Cam.CHandle, g)).Distinct());
+        }
+
+        [Fact]
+        public void CaptureShowsTheFrame()
+        {
+            Connect(1);
+
+            Assert.Empty(Click("CaptureBtn"));
+
+            var image = Get<PictureBox>(Get<LumeneraCamera.ImageDisplay>("Image"), "imagePanel").Image;
+            Assert.Equal(new Size(1280, 1024), image.Size);
+        }
+
+        [Fact]
+        public void SnapshotUsesTheExposureBox()
+        {
+            Connect(1);
+            Set("ExposureTB", 0);
+
+            Assert.Empty(Click("SnapshotBtn"));
+
+            var display = (LumeneraCamera.ImageDisplay)Get<Panel>("SnapshotBox").Controls[0];
+            var image = (Bitmap)Get<PictureBox>(display, "imagePanel").Image;
+            Assert.Equal(new Size(1280, 1024), image.Size);
+            Assert.Equal(0, image.GetPixel(1279, 0).ToArgb() & 0xFFFFFF);
+            Assert.Equal(0, image.GetPixel(1279, 1023).ToArgb() & 0xFFFFFF);
         }
 
         [Fact]
@@ -172,6 +241,15 @@ namespace Tests
         }
 
         [Fact]
+        public void TakeVideoTestLogsThePassesAndTheDuration()
+        {
+            string[] log = RunLogged("TakeVideoTestBtn", 1, 1);
+
+            Assert.Contains(log, l => l.Contains("Pass #0 -->Took 2 images at") && l.EndsWith(", 0 were black"));
+            Assert.Contains(log, l => l.Contains("Test run for"));
+        }
+
+        [Fact]
         public void QuadrantTestShowsASymmetricGradient()
         {
             Connect(1);
@@ -185,6 +263,20 @@ namespace Tests
             Func<string, double> mean = name => double.Parse(Regex.Match(result, name + @": ([\d.,]+)").Groups[1].Value);
             Assert.Equal(mean("Top right"), mean("Bottom left"));
             Assert.True(mean("Top left") < mean("Bottom right"));
+        }
+
+        [Fact]
+        public void RefusedRequestsShowTheirMessages()
+        {
+            Assert.Contains("camera index is invalid", Assert.Single(Connect(3)));
+            Assert.Single(Connect(0));
+            Assert.Equal("&Connect", Get<Button>("ConnectionBtn").Text);
+
+            Assert.Empty(Connect(2));
+            Assert.StartsWith("Monochrome camera", Assert.Single(Click("WBBtn")));
+
+            Set("WidthTB", 2000);
+            Assert.Equal("Cannot set the frame format", Assert.Single(Click("UpdateBtn")));
         }
     }
 }
