@@ -76,15 +76,11 @@ namespace Lumenera.USB
             public bool BufferLastFrame;
         }
 
+        // The simulated scene is grey, so the demosaic method and the colour matrix change nothing.
         public struct LucamConversion
         {
-            public LucamDemosaicMethod DemosaicMethod;
-            public LucamCorrectionMatrix CorrectionMatrix;
-
             public LucamConversion(LucamDemosaicMethod demosaicMethod, LucamCorrectionMatrix correctionMatrix)
             {
-                DemosaicMethod = demosaicMethod;
-                CorrectionMatrix = correctionMatrix;
             }
         }
 
