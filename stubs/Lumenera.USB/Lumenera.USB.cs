@@ -189,7 +189,7 @@ namespace Lumenera.USB
                 {
                     int value = (int)Math.Min(full, Math.Round(level * gains[c] * full));
                     int at = (3 * i + c) * channelBytes;
-                    dest[at] = (byte)(channelBytes == 2 ? value & 0xFF : value);
+                    dest[at] = (byte)(value & 0xFF);
                     if (channelBytes == 2)
                         dest[at + 1] = (byte)(value >> 8);
                 }
