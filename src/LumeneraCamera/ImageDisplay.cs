@@ -228,9 +228,9 @@ namespace LumeneraCamera
             int nbBytes = 0;
             if (!api.IsCameraValid(cam.CHandle))
                 return false;
-            // This size ignores subsampling, so snap.Format must describe the full delivered frame
-            // for the buffer and the loops below to match.
-            nbBytes = snap.Format.Width * snap.Format.Height; //image size
+            // The delivered frame is the subsampled width times the subsampled height, as in the
+            // other tests.
+            nbBytes = snap.Format.Width / snap.Format.SubSampleX * (snap.Format.Height / snap.Format.SubSampleY); //image size
             if (snap.Format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
                 nbBytes *= 2;
             pdata = new byte[nbBytes];
@@ -242,11 +242,11 @@ namespace LumeneraCamera
 
             int currentPixel = 0;
             int totalPixel = 0;
-            for (int i = 0; i < snap.Format.Height; i++)
+            for (int i = 0; i < snap.Format.Height / snap.Format.SubSampleY; i++)
             {
-                for (int j = 0; j < snap.Format.Width; j++)
+                for (int j = 0; j < snap.Format.Width / snap.Format.SubSampleX; j++)
                 {
-                    currentPixel += pdata[i * snap.Format.Width + j];
+                    currentPixel += pdata[i * (snap.Format.Width / snap.Format.SubSampleX) + j];
                     totalPixel++;
                 }
             }
@@ -267,7 +267,7 @@ namespace LumeneraCamera
             int nbBytes = 0;
             int nbBytesDisplay = 0;
             // ff is stored in the field because saveImageToFile reads its pixel format to choose
-            // the file types offered. ImageSnapshot does not update it.
+            // the file types offered. ImageSnapshot sets it to the snapshot format.
             ff = new dll.LucamFrameFormat();
             if (!api.IsCameraValid(cam.CHandle))
                 return false;
@@ -287,6 +287,7 @@ namespace LumeneraCamera
             if (!dll.LucamTakeVideo(cam.CHandle, 1, pdata))  //take 1 image
                 return false;
             imageDateTime = DateTime.Now;
+            imageSave = false;
             //process to convert, when are monochrome final image is color.
             if (ff.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT8)
             {
@@ -318,7 +319,10 @@ namespace LumeneraCamera
             // saved picture files carry this orientation. RAW files keep the unflipped camera
             // data.
             myImage.RotateFlip(RotateFlipType.Rotate180FlipX);  //by default rotate of 180 degree in X.
+            Image previous = imagePanel.Image;
             imagePanel.Image = myImage; //load image in panel.
+            if (previous != null)
+                previous.Dispose();
             return true;
         }
         /// <summary>
@@ -333,6 +337,7 @@ namespace LumeneraCamera
             int nbBytesDisplay = 0;
             if (!api.IsCameraValid(cam.CHandle))
                 return false;
+            ff = snap.Format;
             nbBytes = snap.Format.Width / snap.Format.SubSampleX * (snap.Format.Height / snap.Format.SubSampleY); //image size
             if (snap.Format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
                 nbBytes *= 2;
@@ -349,6 +354,7 @@ namespace LumeneraCamera
                 return false;
             // As in ImageTest, the timestamp changes only when the snapshot succeeds.
             imageDateTime = DateTime.Now;
+            imageSave = false;
             //process to convert, when are monochrome final image is color.
             if (snap.Format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT8)
             {
@@ -372,7 +378,10 @@ namespace LumeneraCamera
             Marshal.Copy(rgbImage, 0, bmpData.Scan0, nbBytesDisplay);
             myImage.UnlockBits(bmpData);
             myImage.RotateFlip(RotateFlipType.Rotate180FlipX);  //by default rotate of 180 degree in X.
+            Image previous = imagePanel.Image;
             imagePanel.Image = myImage; //load image in panel.
+            if (previous != null)
+                previous.Dispose();
             return true;
         }
 
@@ -382,8 +391,7 @@ namespace LumeneraCamera
         }
 
         /// <summary>
-        /// This shows the save dialog only if nothing has been saved since the last successful
-        /// save.
+        /// This shows the save dialog only if the image has not been saved since it was taken.
         /// </summary>
         public void ImageClose()    //when we close the image window, ask if we keep the last image.
         {
@@ -450,16 +458,17 @@ namespace LumeneraCamera
                                     filename += ".raw";
 
                                 FileInfo fsOut = new FileInfo(filename);
-                                BinaryWriter bin = new BinaryWriter(fsOut.OpenWrite());
-                                // RAW files hold the unconverted camera bytes from the last
-                                // capture, with no header.
-                                bin.Write(pdata);
-                                bin.Close();
+                                using (BinaryWriter bin = new BinaryWriter(fsOut.Create()))
+                                {
+                                    // RAW files hold the unconverted camera bytes from the last
+                                    // capture, with no header.
+                                    bin.Write(pdata);
+                                }
                                 break;
                         }
 
                         // Any confirmed save sets imageSave, which stops ImageClose and the close
-                        // handler from asking again.
+                        // handler from asking again until the next image is taken.
                         imageSave = true;
                     }
                 }
@@ -487,9 +496,10 @@ namespace LumeneraCamera
                                     filename += ".raw";
 
                                 FileInfo fsOut = new FileInfo(filename);
-                                BinaryWriter bin = new BinaryWriter(fsOut.OpenWrite());
-                                bin.Write(pdata);
-                                bin.Close();
+                                using (BinaryWriter bin = new BinaryWriter(fsOut.Create()))
+                                {
+                                    bin.Write(pdata);
+                                }
                                 break;
                         }
 
