@@ -39,9 +39,9 @@ namespace VideoFormatTest
                     return;
                 }
                 index = Convert.ToInt32(this.CamIndexTB.Text);
-                // Indexes from 0 up to the number of cameras are let through. A non-numeric entry
+                // Indexes from 1 up to the number of cameras are let through. A non-numeric entry
                 // throws in Convert.
-                if(index<0 | index>nb_cam)
+                if(index<1 | index>nb_cam)
                 {
                     MessageBox.Show("ERROR: Sorry the camera index is invalid", title);
                     return;
@@ -202,12 +202,18 @@ namespace VideoFormatTest
             {
                 ff.PixelFormat = Lumenera.USB.dll.LucamPixelFormat.PF_16;
             }
-            // Binning flags are only set here, never cleared. An unchecked box keeps whatever
-            // flags the camera reported.
+            // Binning flags follow the box: cleared here, and set again when it is checked.
+            ff.FlagsX = Lumenera.USB.dll.LucamFrameFormatFlag.FF_FLAG_NONE;
+            ff.FlagsY = Lumenera.USB.dll.LucamFrameFormatFlag.FF_FLAG_NONE;
             if (this.BinnedCB.Checked)
             {
                 ff.FlagsX = Lumenera.USB.dll.LucamFrameFormatFlag.FF_FLAG_BINNING;
                 ff.FlagsY = Lumenera.USB.dll.LucamFrameFormatFlag.FF_FLAG_BINNING;
+            }
+            if (with_avi == true)
+            {
+                MessageBox.Show("ERROR: You are currently recording some video, please stop this process before changing camera properties", title);
+                return;
             }
             // The video state was read before any change, so the stream can be restarted after the
             // format is set.
@@ -218,11 +224,6 @@ namespace VideoFormatTest
                     MessageBox.Show("ERROR: Cannot stop Stream", title);
                     return;
                 }
-            }
-            if (with_avi == true)
-            {
-                MessageBox.Show("ERROR: You are currently recording some video, please stop this process before changing camera properties", title);
-                return;
             }
 
             // A new frame format is only applied with the stream stopped. The 5000 ms value is the
@@ -485,8 +486,8 @@ namespace VideoFormatTest
 
 
             
-            // The bits stay locked from here until UnlockBits. Every early return below leaves the
-            // bitmap locked.
+            // The bits stay locked from here until UnlockBits. Every early return below unlocks and
+            // disposes the bitmap first.
             bmpdat= bmp.LockBits(rect, System.Drawing.Imaging.ImageLockMode.ReadWrite, bmp.PixelFormat, bmpdat);
 
             if (ff.PixelFormat == Lumenera.USB.dll.LucamPixelFormat.PF_8)
@@ -495,6 +496,8 @@ namespace VideoFormatTest
                 // Either way, the output buffer is bitmapsize bytes long.
                 if (!Lumenera.USB.dll.LucamConvertFrameToRgb24(this.cam.CHandle, bitmapimage, buffimage, (Int32)ff.Width / ff.SubSampleX, (Int32)ff.Height / ff.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PF_8, ref conversion))
                 {
+                    bmp.UnlockBits(bmpdat);
+                    bmp.Dispose();
                     return false;
                 }
             }
@@ -502,6 +505,8 @@ namespace VideoFormatTest
             {
                 if (!Lumenera.USB.dll.LucamConvertFrameToRgb48(this.cam.CHandle, bitmapimage, buffimage,(Int32)ff.Width/ff.SubSampleX,(Int32)ff.Height/ff.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PF_16, ref conversion))
                 {
+                    bmp.UnlockBits(bmpdat);
+                    bmp.Dispose();
                     return false;
                 }
             }
@@ -1002,10 +1007,11 @@ namespace VideoFormatTest
                 
                 Lumenera.USB.api.SetFrameRate(cam.CHandle, 10000);
                 
-                // The stream starts with the display window. If it fails, the log is closed and
-                // the button is reset.
+                // The stream starts with the display window. If it fails, the window is destroyed,
+                // the log is closed and the button is reset.
                 if (!Lumenera.USB.dll.LucamStreamVideoControl(cam.CHandle, Lumenera.USB.dll.LucamStreamMode.STREAM_START_DISPLAY, 0))
                 {
+                    Lumenera.USB.dll.LucamDestroyDisplayWindow(cam.CHandle);
                     logger.Add("Cannot start video stream");
                     logger.Close();
                     this.TakeVideoTestBtn.Text = "TakeVideo Test";

@@ -144,6 +144,13 @@ namespace Tests
             Assert.Equal(320, ff.Width);
             Assert.Equal(240, ff.Height);
             Assert.Equal(5, api.GetProperty(Cam.CHandle, dll.LucamProperty.EXPOSURE));
+
+            Get<CheckBox>("BinnedCB").Checked = true;
+            Click("UpdateBtn");
+            Assert.Equal(dll.LucamFrameFormatFlag.FF_FLAG_BINNING, api.GetFormat(Cam.CHandle).FlagsX);
+            Get<CheckBox>("BinnedCB").Checked = false;
+            Assert.Empty(Click("UpdateBtn"));
+            Assert.Equal(dll.LucamFrameFormatFlag.FF_FLAG_NONE, api.GetFormat(Cam.CHandle).FlagsY);
         }
 
         [Fact]
