@@ -96,6 +96,9 @@ namespace VideoFormatTest
 
                 this.SnapshotBox.Controls.Clear();
                 this.CaptureBox.Controls.Clear();
+                // CameraClose stopped any preview, so its button and panel are reset as well.
+                this.PreviewBtn.Text = "&Preview";
+                this.OutputPanel.Controls.Clear();
             }
 
         }

@@ -74,8 +74,14 @@ namespace Tests
                 }
             };
             timer.Start();
-            button.PerformClick();
-            timer.Dispose();
+            try
+            {
+                button.PerformClick();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return shown;
         }
 
@@ -166,6 +172,12 @@ namespace Tests
             Assert.False(Cam.IsStreaming);
             Assert.Empty(Get<Panel>("OutputPanel").Controls);
             Assert.False(Get<Button>("WBBtn").Enabled);
+
+            Click("PreviewBtn");
+            Click("ConnectionBtn");
+            Connect(1);
+            Click("PreviewBtn");
+            Assert.True(Cam.IsStreamingVideo);
         }
 
         [Fact]
