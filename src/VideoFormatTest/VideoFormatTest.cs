@@ -67,6 +67,9 @@ namespace VideoFormatTest
             }
             else
             {
+                // A running preview is stopped the way its Stop button does it, before the close.
+                if (this.PreviewBtn.Text != "&Preview")
+                    this.PreviewBtn_Click(sender, e);
                 // If closing fails, the form stays in the connected state.
                 if (!cam.CameraClose())
                 {
@@ -96,9 +99,6 @@ namespace VideoFormatTest
 
                 this.SnapshotBox.Controls.Clear();
                 this.CaptureBox.Controls.Clear();
-                // CameraClose stopped any preview, so its button and panel are reset as well.
-                this.PreviewBtn.Text = "&Preview";
-                this.OutputPanel.Controls.Clear();
             }
 
         }
