@@ -182,9 +182,9 @@ namespace LumeneraCamera
                 if (!dll.LucamTakeFastFrame(camera, fdata[i]))
                 {
                     dll.LucamDisableFastFrames(camera);
-                    // On failure this returns the count of frames taken so far rather than a
-                    // black-frame count. frameRate and blackFrames are left unchanged.
-                    return i;
+                    // As in video mode, a failed capture counts every frame as black.
+                    // frameRate and blackFrames are left unchanged.
+                    return nbImage;
                 }
             }
             t1 = DateTime.Now;

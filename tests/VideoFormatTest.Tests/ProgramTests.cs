@@ -252,11 +252,14 @@ namespace Tests
         [Fact]
         public void SnapshotTestLogsEachStage()
         {
+            // The first frame is wider than the sensor, so its snapshots fail and count as black.
+            Set("ff1WitdthTB", 2000);
             string[] log = RunLogged("fastFrameTestBtn", 1, 2);
 
             Assert.Contains(log, l => l.Contains("Stage 1 pass #0 took 2 images at"));
             Assert.Contains(log, l => l.Contains("Stage 2b pass #1 took 2 images at"));
-            Assert.Equal(5, log.Count(l => l.EndsWith(", 0 were black")));
+            Assert.Equal(3, log.Count(l => l.EndsWith(", 0 were black")));
+            Assert.Equal(2, log.Count(l => l.Contains("Stage 2a pass #") && l.EndsWith(", 2 were black")));
         }
 
         [Fact]
