@@ -2,7 +2,7 @@
 // It simulates plain cameras on a 1280 x 1024 sensor: camera 1 is colour, camera 2 monochrome;
 // the environment variable LUCAM_STANDIN_CAMERAS sets another number of cameras. Frames are a
 // diagonal grey gradient whose level follows exposure times gain. The display windows, the links
-// and the AVI codec are not rebuilt: those calls only record their state.
+// and the AVI codec are not rebuilt: the window, stream and link calls only check the handle.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,7 +101,6 @@ namespace Lumenera.USB
 
         public static bool LucamSelectExternInterface(LucamExternalInterface externInterface)
         {
-            Camera.Interface = externInterface;
             return true;
         }
 
@@ -217,29 +216,17 @@ namespace Lumenera.USB
 
         public static bool LucamCreateDisplayWindow(IntPtr hCamera, string title, uint style, int x, int y, int width, int height, int parent, int menu)
         {
-            Camera camera = Camera.Find(hCamera);
-            if (camera == null)
-                return false;
-            camera.DisplayWindow = title;
-            return true;
+            return Camera.Find(hCamera) != null;
         }
 
         public static bool LucamDestroyDisplayWindow(IntPtr hCamera)
         {
-            Camera camera = Camera.Find(hCamera);
-            if (camera == null)
-                return false;
-            camera.DisplayWindow = null;
-            return true;
+            return Camera.Find(hCamera) != null;
         }
 
         public static bool LucamStreamVideoControl(IntPtr hCamera, LucamStreamMode mode, int window)
         {
-            Camera camera = Camera.Find(hCamera);
-            if (camera == null)
-                return false;
-            camera.Stream = mode;
-            return true;
+            return Camera.Find(hCamera) != null;
         }
 
         // The codec is not rebuilt: the standard file is written from the raw one as it is.
@@ -342,7 +329,6 @@ namespace Lumenera.USB
         private const float StartGain = 1;
 
         public static readonly Camera[] All = Create();
-        public static dll.LucamExternalInterface Interface;
         private static readonly Dictionary<IntPtr, Camera> handles = new Dictionary<IntPtr, Camera>();
         private static int lastHandle;
 
@@ -353,8 +339,6 @@ namespace Lumenera.USB
         public Dictionary<dll.LucamProperty, float> Properties;
         public float FrameRate = 15;
         public dll.LucamSnapshot? FastFrames;
-        public dll.LucamStreamMode Stream;
-        public string DisplayWindow;
 
         private Camera(int index)
         {
