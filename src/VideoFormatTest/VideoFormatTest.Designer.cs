@@ -50,7 +50,7 @@ namespace VideoFormatTest
             this.ff1HeightTB = new System.Windows.Forms.TextBox();
             this.ff1YTB = new System.Windows.Forms.TextBox();
             this.ff1SamplingTB = new System.Windows.Forms.TextBox();
-            this.ff1WitdthTB = new System.Windows.Forms.TextBox();
+            this.ff1WidthTB = new System.Windows.Forms.TextBox();
             this.SecondFrameGB = new System.Windows.Forms.GroupBox();
             this.ff2GainTB = new System.Windows.Forms.TextBox();
             this.label15 = new System.Windows.Forms.Label();
@@ -108,7 +108,7 @@ namespace VideoFormatTest
             this.label3 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
             this.XTB = new System.Windows.Forms.TextBox();
-            this.HeigthTB = new System.Windows.Forms.TextBox();
+            this.HeightTB = new System.Windows.Forms.TextBox();
             this.YTB = new System.Windows.Forms.TextBox();
             this.FactorTB = new System.Windows.Forms.TextBox();
             this.WidthTB = new System.Windows.Forms.TextBox();
@@ -205,7 +205,7 @@ namespace VideoFormatTest
             this.FirstFrameGB.Controls.Add(this.ff1HeightTB);
             this.FirstFrameGB.Controls.Add(this.ff1YTB);
             this.FirstFrameGB.Controls.Add(this.ff1SamplingTB);
-            this.FirstFrameGB.Controls.Add(this.ff1WitdthTB);
+            this.FirstFrameGB.Controls.Add(this.ff1WidthTB);
             this.FirstFrameGB.Location = new System.Drawing.Point(3, 315);
             this.FirstFrameGB.Name = "FirstFrameGB";
             this.FirstFrameGB.Size = new System.Drawing.Size(331, 93);
@@ -358,13 +358,13 @@ namespace VideoFormatTest
             this.ff1SamplingTB.TabIndex = 1;
             this.ff1SamplingTB.Text = "1";
             // 
-            // ff1WitdthTB
+            // ff1WidthTB
             // 
-            this.ff1WitdthTB.Location = new System.Drawing.Point(59, 19);
-            this.ff1WitdthTB.Name = "ff1WitdthTB";
-            this.ff1WitdthTB.Size = new System.Drawing.Size(35, 20);
-            this.ff1WitdthTB.TabIndex = 0;
-            this.ff1WitdthTB.Text = "640";
+            this.ff1WidthTB.Location = new System.Drawing.Point(59, 19);
+            this.ff1WidthTB.Name = "ff1WidthTB";
+            this.ff1WidthTB.Size = new System.Drawing.Size(35, 20);
+            this.ff1WidthTB.TabIndex = 0;
+            this.ff1WidthTB.Text = "640";
             // 
             // SecondFrameGB
             // 
@@ -853,7 +853,7 @@ namespace VideoFormatTest
             this.FrameFormatGB.Controls.Add(this.label3);
             this.FrameFormatGB.Controls.Add(this.label9);
             this.FrameFormatGB.Controls.Add(this.XTB);
-            this.FrameFormatGB.Controls.Add(this.HeigthTB);
+            this.FrameFormatGB.Controls.Add(this.HeightTB);
             this.FrameFormatGB.Controls.Add(this.YTB);
             this.FrameFormatGB.Controls.Add(this.FactorTB);
             this.FrameFormatGB.Controls.Add(this.WidthTB);
@@ -951,13 +951,13 @@ namespace VideoFormatTest
             this.XTB.Size = new System.Drawing.Size(35, 20);
             this.XTB.TabIndex = 4;
             // 
-            // HeigthTB
+            // HeightTB
             // 
-            this.HeigthTB.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.HeigthTB.Location = new System.Drawing.Point(145, 19);
-            this.HeigthTB.Name = "HeigthTB";
-            this.HeigthTB.Size = new System.Drawing.Size(35, 20);
-            this.HeigthTB.TabIndex = 3;
+            this.HeightTB.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.HeightTB.Location = new System.Drawing.Point(145, 19);
+            this.HeightTB.Name = "HeightTB";
+            this.HeightTB.Size = new System.Drawing.Size(35, 20);
+            this.HeightTB.TabIndex = 3;
             // 
             // YTB
             // 
@@ -1103,7 +1103,7 @@ namespace VideoFormatTest
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.TextBox XTB;
-        private System.Windows.Forms.TextBox HeigthTB;
+        private System.Windows.Forms.TextBox HeightTB;
         private System.Windows.Forms.TextBox YTB;
         private System.Windows.Forms.TextBox FactorTB;
         private System.Windows.Forms.TextBox WidthTB;
@@ -1126,7 +1126,7 @@ namespace VideoFormatTest
         private System.Windows.Forms.TextBox ff1HeightTB;
         private System.Windows.Forms.TextBox ff1YTB;
         private System.Windows.Forms.TextBox ff1SamplingTB;
-        private System.Windows.Forms.TextBox ff1WitdthTB;
+        private System.Windows.Forms.TextBox ff1WidthTB;
         private System.Windows.Forms.GroupBox TestGB;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.Label label16;

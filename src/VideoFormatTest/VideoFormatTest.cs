@@ -87,7 +87,7 @@ namespace VideoFormatTest
                 // Fields are blanked so that values from the closed camera are not shown or
                 // written again.
                 this.WidthTB.Text = " ";
-                this.HeigthTB.Text = " ";
+                this.HeightTB.Text = " ";
                 this.XTB.Text=" ";
                 this.YTB.Text = " ";
                 this.FactorTB.Text = " ";
@@ -115,7 +115,7 @@ namespace VideoFormatTest
             {
                 MessageBox.Show("Cannot read the frame format", "Reading frame format");
                 this.WidthTB.Text = "---";
-                this.HeigthTB.Text = "---";
+                this.HeightTB.Text = "---";
                 this.XTB.Text = "---";
                 this.YTB.Text = "---";
                 this.FactorTB.Text = "---";
@@ -127,7 +127,7 @@ namespace VideoFormatTest
                 return;
             }
             this.WidthTB.Text = ff.Width.ToString();
-            this.HeigthTB.Text = ff.Height.ToString();
+            this.HeightTB.Text = ff.Height.ToString();
             this.XTB.Text = ff.X.ToString();
             this.YTB.Text = ff.Y.ToString();
             this.FactorTB.Text = ff.BinningX.ToString();
@@ -191,7 +191,7 @@ namespace VideoFormatTest
             }
 
             ff.Width = Convert.ToInt32(this.WidthTB.Text);
-            ff.Height = Convert.ToInt32(this.HeigthTB.Text);
+            ff.Height = Convert.ToInt32(this.HeightTB.Text);
             ff.X = Convert.ToInt32(this.XTB.Text);
             ff.Y = Convert.ToInt32(this.YTB.Text);
             // One sampling factor is applied to both axes.
@@ -416,7 +416,7 @@ namespace VideoFormatTest
         private void settingUpFrame(ref Lumenera.USB.dll.LucamFrameFormat ff)
         {
             this.WidthTB.Text = ff.Width.ToString();
-            this.HeigthTB.Text = ff.Height.ToString();
+            this.HeightTB.Text = ff.Height.ToString();
             this.XTB.Text = ff.X.ToString();
             this.YTB.Text = ff.Y.ToString();
             this.FactorTB.Text = ff.SubSampleX.ToString();
@@ -607,7 +607,7 @@ namespace VideoFormatTest
             }
             frame1.X = Convert.ToInt32(ff1XTB.Text);
             frame1.Y = Convert.ToInt32(ff1YTB.Text);
-            frame1.Width = Convert.ToInt32(ff1WitdthTB.Text);
+            frame1.Width = Convert.ToInt32(ff1WidthTB.Text);
             
             frame2.BinningX = (short)Convert.ToInt32(ff2SamplingTB.Text);
             frame2.BinningY = (short)Convert.ToInt32(ff2SamplingTB.Text);
@@ -811,7 +811,7 @@ namespace VideoFormatTest
                 imginfo[0].Format.FlagsX = Lumenera.USB.dll.LucamFrameFormatFlag.FF_FLAG_BINNING;
             }
             imginfo[0].Format.FlagsY = imginfo[0].Format.FlagsX;
-            imginfo[0].Format.Height = Convert.ToInt32(this.HeigthTB.Text);
+            imginfo[0].Format.Height = Convert.ToInt32(this.HeightTB.Text);
             imginfo[0].Format.PixelFormat=Lumenera.USB.dll.LucamPixelFormat.PF_8;
             if (Bit16RB.Checked)
             {
@@ -837,7 +837,7 @@ namespace VideoFormatTest
             {
                 imginfo[1].Format.PixelFormat = Lumenera.USB.dll.LucamPixelFormat.PF_16;
             }
-            imginfo[1].Format.Width = Convert.ToInt32(ff1WitdthTB.Text);
+            imginfo[1].Format.Width = Convert.ToInt32(ff1WidthTB.Text);
             imginfo[1].Format.X = Convert.ToInt32(ff1XTB.Text);
             imginfo[1].Format.Y = Convert.ToInt32(ff1YTB.Text);
             imginfo[2].Exposure = Convert.ToSingle(ff2ExposureTB.Text);
@@ -997,7 +997,7 @@ namespace VideoFormatTest
                     mframe.FlagsX = Lumenera.USB.dll.LucamFrameFormatFlag.FF_FLAG_BINNING;
                 }
                 mframe.FlagsY = mframe.FlagsX;
-                mframe.Height = Convert.ToInt32(this.HeigthTB.Text);
+                mframe.Height = Convert.ToInt32(this.HeightTB.Text);
                 mframe.PixelFormat = Lumenera.USB.dll.LucamPixelFormat.PF_8;
                 if (this.Bit16RB.Checked)
                 {

@@ -132,7 +132,7 @@ namespace Tests
 
             Click("RefreshBtn");
 
-            Assert.Equal(new[] { "640", "480", "16", "8", "2" }, new[] { "WidthTB", "HeigthTB", "XTB", "YTB", "FactorTB" }.Select(b => Get<TextBox>(b).Text));
+            Assert.Equal(new[] { "640", "480", "16", "8", "2" }, new[] { "WidthTB", "HeightTB", "XTB", "YTB", "FactorTB" }.Select(b => Get<TextBox>(b).Text));
             Assert.True(Get<RadioButton>("Bit16RB").Checked);
         }
 
@@ -141,7 +141,7 @@ namespace Tests
         {
             Connect(1);
             Set("WidthTB", 320);
-            Set("HeigthTB", 240);
+            Set("HeightTB", 240);
             Set("ExposureTB", 5);
 
             Assert.Empty(Click("UpdateBtn"));
@@ -253,7 +253,7 @@ namespace Tests
         public void SnapshotTestLogsEachStage()
         {
             // The first frame is wider than the sensor, so its snapshots fail and count as black.
-            Set("ff1WitdthTB", 2000);
+            Set("ff1WidthTB", 2000);
             string[] log = RunLogged("fastFrameTestBtn", 1, 2);
 
             Assert.Contains(log, l => l.Contains("Stage 1 pass #0 took 2 images at"));
