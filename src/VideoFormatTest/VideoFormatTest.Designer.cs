@@ -593,7 +593,7 @@ namespace VideoFormatTest
             this.fastFrameTestBtn.TabIndex = 25;
             this.fastFrameTestBtn.Text = "Snapshot Test";
             this.fastFrameTestBtn.UseVisualStyleBackColor = true;
-            this.fastFrameTestBtn.Click += new System.EventHandler(this.button1_Click);
+            this.fastFrameTestBtn.Click += new System.EventHandler(this.fastFrameTestBtn_Click);
             // 
             // NbImagesTB
             // 

@@ -729,7 +729,7 @@ namespace VideoFormatTest
         /// Snapshot variant of the format test. Each measurement takes frames with one of three
         /// snapshot settings instead of changing the stream format.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void fastFrameTestBtn_Click(object sender, EventArgs e)
         {
           
             string logfile = ".\\VideoFormatTest.log";
