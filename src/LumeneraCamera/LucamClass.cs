@@ -29,7 +29,7 @@ namespace LumeneraCamera
             if (hcam != IntPtr.Zero)
                 {
                 if (IsStreamingVideo)
-                    videoOjbect.VideoStreamStop();
+                    videoObject.VideoStreamStop();
                 // The handle is cleared even if the close throws, so the finalizer never tries a
                 // second close.
                 try
@@ -197,16 +197,16 @@ namespace LumeneraCamera
                 }
             }
 
-        private VideoPreview videoOjbect;
+        private VideoPreview videoObject;
         public VideoPreview VideoObject
             {
             get
                 {
-                return videoOjbect;
+                return videoObject;
                 }
             set
                 {
-                videoOjbect = value;
+                videoObject = value;
                 }
             }
 
@@ -275,7 +275,7 @@ namespace LumeneraCamera
                 return true;
             // Preview is stopped before the close so the stream never outlives its handle.
             if (IsStreamingVideo)
-                videoOjbect.VideoStreamStop();
+                videoObject.VideoStreamStop();
             try
                 {
                 Lumenera.USB.api.CameraClose(hcam);
@@ -355,7 +355,7 @@ namespace LumeneraCamera
             int     MaxPumps = 5;
             int     x = 0;
             int     y = 0;
-            int     sutoSettlingTime;
+            int     autoSettlingTime;
             float   fps;
         
             // White balance needs an open, valid camera that is already streaming and is colour.
@@ -372,7 +372,7 @@ namespace LumeneraCamera
             fps = Lumenera.USB.api.GetFrameRate(hcam);
             // The wait per pump is MaxPumps frame periods in milliseconds. For example, at 15 fps
             // it is 5 / 15 * 1000 = 333 ms, so the ten pumps take about 3.3 s in total.
-            sutoSettlingTime = (int)(MaxPumps / fps * 1000); // wait 'x' frames
+            autoSettlingTime = (int)(MaxPumps / fps * 1000); // wait MaxPumps frames
             try
                 {
                 // The balance window is the whole frame, from (0,0) with the current width and
@@ -388,7 +388,7 @@ namespace LumeneraCamera
                     if(!Lumenera.USB.dll.LucamOneShotAutoWhiteBalance(hcam,0,0,x,y))
                         MessageBox.Show("No Analog WB capability");
                     
-                    System.Threading.Thread.Sleep(sutoSettlingTime);
+                    System.Threading.Thread.Sleep(autoSettlingTime);
                     }
         
         
@@ -401,7 +401,7 @@ namespace LumeneraCamera
                         if(!Lumenera.USB.dll.LucamDigitalWhiteBalance(hcam,0,0,x,y))
                             MessageBox.Show("No digital WB capability");
                     
-                        System.Threading.Thread.Sleep(sutoSettlingTime);
+                        System.Threading.Thread.Sleep(autoSettlingTime);
                         }
                     return true;
                     }
