@@ -249,8 +249,8 @@ namespace VideoFormatTest
             // here shows a message, but the form is still refreshed below.
             try
             {
-                Lumenera.USB.api.SetProperty(cam.CHandle, Lumenera.USB.dll.LucamProperty.EXPOSURE, (float)Convert.ToSingle(this.ExposureTB.Text));
-                Lumenera.USB.api.SetProperty(cam.CHandle, Lumenera.USB.dll.LucamProperty.GAIN, (float)Convert.ToSingle(this.GainTB.Text));
+                Lumenera.USB.api.SetProperty(cam.CHandle, Lumenera.USB.dll.LucamProperty.EXPOSURE, Convert.ToSingle(this.ExposureTB.Text));
+                Lumenera.USB.api.SetProperty(cam.CHandle, Lumenera.USB.dll.LucamProperty.GAIN, Convert.ToSingle(this.GainTB.Text));
             }
             catch
             {
@@ -476,16 +476,16 @@ namespace VideoFormatTest
             {
                 // The bitmap depth follows the sensor depth: 24bpp for 8-bit frames and 48bpp for
                 // 16-bit frames. This keeps it in step with the RGB24/RGB48 conversion below.
-                bmp = new System.Drawing.Bitmap((Int32)ff.Width / ff.SubSampleX, (Int32)ff.Height / ff.SubSampleY, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                bmp = new System.Drawing.Bitmap(ff.Width / ff.SubSampleX, ff.Height / ff.SubSampleY, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             }
             else
             {
-                bmp = new System.Drawing.Bitmap((Int32)ff.Width / ff.SubSampleX, (Int32)ff.Height / ff.SubSampleY, System.Drawing.Imaging.PixelFormat.Format48bppRgb);
+                bmp = new System.Drawing.Bitmap(ff.Width / ff.SubSampleX, ff.Height / ff.SubSampleY, System.Drawing.Imaging.PixelFormat.Format48bppRgb);
             }
 
 
             System.Drawing.Imaging.BitmapData bmpdat = new System.Drawing.Imaging.BitmapData();
-            System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, (Int32)ff.Width / ff.SubSampleX, (Int32)ff.Height / ff.SubSampleY);
+            System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, ff.Width / ff.SubSampleX, ff.Height / ff.SubSampleY);
 
 
             
@@ -497,7 +497,7 @@ namespace VideoFormatTest
             {
                 // The 8-bit path must use the RGB24 conversion and the 16-bit path the RGB48 one.
                 // Either way, the output buffer is bitmapsize bytes long.
-                if (!Lumenera.USB.dll.LucamConvertFrameToRgb24(this.cam.CHandle, bitmapimage, buffimage, (Int32)ff.Width / ff.SubSampleX, (Int32)ff.Height / ff.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PF_8, ref conversion))
+                if (!Lumenera.USB.dll.LucamConvertFrameToRgb24(this.cam.CHandle, bitmapimage, buffimage, ff.Width / ff.SubSampleX, ff.Height / ff.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PF_8, ref conversion))
                 {
                     bmp.UnlockBits(bmpdat);
                     bmp.Dispose();
@@ -506,7 +506,7 @@ namespace VideoFormatTest
             }
             else
             {
-                if (!Lumenera.USB.dll.LucamConvertFrameToRgb48(this.cam.CHandle, bitmapimage, buffimage,(Int32)ff.Width/ff.SubSampleX,(Int32)ff.Height/ff.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PF_16, ref conversion))
+                if (!Lumenera.USB.dll.LucamConvertFrameToRgb48(this.cam.CHandle, bitmapimage, buffimage,ff.Width/ff.SubSampleX,ff.Height/ff.SubSampleY, Lumenera.USB.dll.LucamPixelFormat.PF_16, ref conversion))
                 {
                     bmp.UnlockBits(bmpdat);
                     bmp.Dispose();
