@@ -28,7 +28,6 @@ namespace LumeneraCamera
         public ImageDisplay(object camera)
         {
             InitializeComponent();
-            this.cam = new LucamClass();
             // The constructor requires a LucamClass instance. Any other object throws an
             // InvalidCastException here.
             this.cam = (LucamClass)camera;
@@ -51,9 +50,7 @@ namespace LumeneraCamera
         public bool ImageBlackTest(IntPtr camera)
         {
             int nbBytes = 0;
-            dll.LucamFrameFormat format = new dll.LucamFrameFormat();
-
-            format = api.GetFormat(camera);
+            dll.LucamFrameFormat format = api.GetFormat(camera);
             // Raw frame size in bytes is the subsampled width times the subsampled height, doubled
             // for 16-bit pixels. For example, 1280x1024 with 2x2 subsampling gives 640*512 =
             // 327680 bytes, or 655360 bytes at 16 bits.
@@ -90,19 +87,13 @@ namespace LumeneraCamera
         {
             int nbBytes = 0;
             int numberOfBlackFrames = 0;
-            dll.LucamFrameFormat format = new dll.LucamFrameFormat();
+            dll.LucamFrameFormat format = api.GetFormat(camera);
 
-            format = api.GetFormat(camera);
-            DateTime t0 = new DateTime();
-            DateTime t1 = new DateTime();
-            TimeSpan span = new TimeSpan();
-            TimeSpan middle = new TimeSpan();
-
-            t0 = DateTime.Now;
-            t1 = DateTime.Now;
+            DateTime t0 = DateTime.Now;
+            DateTime t1 = DateTime.Now;
             // middle is the cost of two back-to-back DateTime.Now reads. It is subtracted from the
             // capture span so the timing overhead is not counted as capture time.
-            middle = t1 - t0;
+            TimeSpan middle = t1 - t0;
             double frameRateGet = api.GetFrameRate(camera); //Get the current frame rate.
             nbBytes = format.Width / format.SubSampleX * (format.Height / format.SubSampleY); //image size
             if (format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
@@ -115,7 +106,7 @@ namespace LumeneraCamera
             if (!dll.LucamTakeVideo(camera, nbImage, pdata))  //take nbImage image
                 return nbImage;
             t1 = DateTime.Now;
-            span = t1 - t0;
+            TimeSpan span = t1 - t0;
             // For example, 10 frames captured in 0.5 s gives a frameRate of 20.
             frameRate = (float)(nbImage / (span.TotalSeconds - middle.TotalSeconds));
 
@@ -154,11 +145,6 @@ namespace LumeneraCamera
             int numberOfBlackFrames = 0;
             byte[][] fdata;
 
-            DateTime t0 = new DateTime();
-            DateTime t1 = new DateTime();
-            TimeSpan span = new TimeSpan();
-            TimeSpan middle = new TimeSpan();
-
             int nbBytes = snap.Format.Width / snap.Format.SubSampleX * (snap.Format.Height / snap.Format.SubSampleY); //image size
             if (snap.Format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
                 nbBytes *= 2;
@@ -169,9 +155,9 @@ namespace LumeneraCamera
             for (int i = 0; i < nbImage; i++)
                 fdata[i] = new byte[nbBytes];
 
-            t0 = DateTime.Now;
-            t1 = DateTime.Now;
-            middle = t1 - t0;
+            DateTime t0 = DateTime.Now;
+            DateTime t1 = DateTime.Now;
+            TimeSpan middle = t1 - t0;
 
             // Fast frames must be enabled with the snapshot settings before the loop. Every exit
             // below disables them again so the camera is not left in fast-frame mode.
@@ -188,7 +174,7 @@ namespace LumeneraCamera
                 }
             }
             t1 = DateTime.Now;
-            span = t1 - t0;
+            TimeSpan span = t1 - t0;
             // The timing stops before fast frames are disabled, so disabling them is not counted
             // in the frame rate.
             dll.LucamDisableFastFrames(camera);
@@ -276,7 +262,6 @@ namespace LumeneraCamera
             nbBytes = ff.Width / ff.SubSampleX * (ff.Height / ff.SubSampleY); //image size
             if (ff.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
                 nbBytes *= 2;
-            nbBytesDisplay = 0;
             // The display buffer holds three channels per raw byte. For 8-bit frames this gives 3
             // bytes per pixel (24bpp). For 16-bit frames the raw size is already doubled, giving 6
             // bytes per pixel (48bpp).
@@ -342,7 +327,6 @@ namespace LumeneraCamera
             if (snap.Format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
                 nbBytes *= 2;
             //Raw, only display conversion not applied.
-            nbBytesDisplay = 0;
             // The display buffer uses the same three-times sizing as in ImageCapture: 24bpp for
             // 8-bit frames and 48bpp for 16-bit frames.
             nbBytesDisplay = nbBytes * 3;

@@ -618,13 +618,9 @@ namespace LumeneraCamera
         public bool fillComboWithCameraList(ref ComboBox myCombo)
             {
             string myCameraName;
-            int numcameras = Lumenera.USB.dll.LucamNumCameras();
 
             // Get all cameras
-            Lumenera.USB.dll.LucamVersion[] lv = new Lumenera.USB.dll.LucamVersion[numcameras];
-            // The array from EnumCameras replaces the preallocated one, so the list length comes
-            // from the enumeration rather than from numcameras.
-            lv = Lumenera.USB.api.EnumCameras();
+            Lumenera.USB.dll.LucamVersion[] lv = Lumenera.USB.api.EnumCameras();
 
             myCombo.Items.Clear();
             if (lv.Length <= 0)

@@ -351,11 +351,10 @@ namespace VideoFormatTest
         private void SnapshotBtn_Click(object sender, EventArgs e)
         {
             Lumenera.USB.dll.LucamSnapshot shot = new Lumenera.USB.dll.LucamSnapshot();
-            Lumenera.USB.dll.LucamFrameFormat frame = new Lumenera.USB.dll.LucamFrameFormat();
 
             // The snapshot uses the camera's current format. Exposure and gain come from the text
             // boxes, which must be numeric.
-            frame = Lumenera.USB.api.GetFormat(this.cam.CHandle);
+            Lumenera.USB.dll.LucamFrameFormat frame = Lumenera.USB.api.GetFormat(this.cam.CHandle);
 
             shot.BufferLastFrame = false;
             shot.Exposure = Convert.ToSingle(this.ExposureTB.Text);
@@ -455,7 +454,6 @@ namespace VideoFormatTest
                 // 16-bit pixels take two bytes each, so 76800 becomes 153600.
                 buffsize = buffsize * 2;
             }
-            bitmapsize = 0;
             // The converted RGB image uses three channels per pixel, so 76800 raw bytes give
             // 230400 bitmap bytes (8 bit), and 153600 give 460800 (16 bit, 48bpp).
             bitmapsize = buffsize * 3;
@@ -533,10 +531,9 @@ namespace VideoFormatTest
             string logfile = ".\\VideoFormatTest.log";
             float fps = 0;
             int cnt;
-            int imgcount=20;
 
-            // The typed count replaces the default of 20 and must be numeric.
-            imgcount = Convert.ToInt32(this.NbImagesTB.Text);
+            // The typed count must be numeric.
+            int imgcount = Convert.ToInt32(this.NbImagesTB.Text);
 
             this.TestBtn.Text = "Running";
             this.TestBtn.Enabled = false;
@@ -577,13 +574,12 @@ namespace VideoFormatTest
             int delay2=0;
             float dexpo=0;
             float dgain=0;
-            Lumenera.USB.dll.LucamFrameFormat mframe = new Lumenera.USB.dll.LucamFrameFormat();
             Lumenera.USB.dll.LucamFrameFormat frame1 = new Lumenera.USB.dll.LucamFrameFormat();
             Lumenera.USB.dll.LucamFrameFormat frame2 = new Lumenera.USB.dll.LucamFrameFormat();
 
             // The camera's format, exposure and gain at start are kept, so each pass begins and
             // ends on them.
-            mframe= Lumenera.USB.api.GetFormat(cam.CHandle);
+            Lumenera.USB.dll.LucamFrameFormat mframe = Lumenera.USB.api.GetFormat(cam.CHandle);
 
             dexpo = Lumenera.USB.api.GetProperty(cam.CHandle, Lumenera.USB.dll.LucamProperty.EXPOSURE);
             dgain = Lumenera.USB.api.GetProperty(cam.CHandle, Lumenera.USB.dll.LucamProperty.GAIN);
@@ -735,9 +731,8 @@ namespace VideoFormatTest
             string logfile = ".\\VideoFormatTest.log";
             float fps = 0;
             int cnt;
-            int imgcount = 20;
 
-            imgcount = Convert.ToInt32(this.NbImagesTB.Text);
+            int imgcount = Convert.ToInt32(this.NbImagesTB.Text);
             // Index 0 holds the main frame from the property boxes, index 1 the first frame and
             // index 2 the second frame.
             Lumenera.USB.dll.LucamSnapshot[] imginfo = new Lumenera.USB.dll.LucamSnapshot[3];
@@ -928,9 +923,8 @@ namespace VideoFormatTest
             string logfile = ".\\VideoFormatTest.log";
             float fps = 0;
             int cnt;
-            int imgcount = 20;
 
-            imgcount = Convert.ToInt32(this.NbImagesTB.Text);
+            int imgcount = Convert.ToInt32(this.NbImagesTB.Text);
 
             this.TakeVideoTestBtn.Text = "Running";
             this.TakeVideoTestBtn.Enabled = false;
@@ -966,9 +960,7 @@ namespace VideoFormatTest
             int delay1 = 0;
             int delay2 = 0;
             
-            Lumenera.USB.dll.LucamFrameFormat mframe = new Lumenera.USB.dll.LucamFrameFormat();
-            
-                mframe = Lumenera.USB.api.GetFormat(cam.CHandle);
+            Lumenera.USB.dll.LucamFrameFormat mframe = Lumenera.USB.api.GetFormat(cam.CHandle);
 
                 // These two flags are ORed into the style of the display window.
                 uint finterlace = 0x20000;
