@@ -467,7 +467,6 @@ namespace VideoFormatTest
             {
                 return false;
             }
-            DateTime d =DateTime.Now;
             Bitmap bmp;
                 
             if (ff.PixelFormat == Lumenera.USB.dll.LucamPixelFormat.PF_8)
