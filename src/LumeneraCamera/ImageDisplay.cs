@@ -18,7 +18,7 @@ namespace LumeneraCamera
         bool imageSave;
 
         /// <summary>
-        /// Get the frames detected with blac image.
+        /// Get the frames detected with black image.
         /// </summary>
         public string BlackFrameList
         {
@@ -244,7 +244,7 @@ namespace LumeneraCamera
         }
 
         /// <summary>
-        /// Video capture used. Not available in Snapshot Settigns - Snapshot available mode only.
+        /// Video capture used. Not available in Snapshot Settings - Snapshot available mode only.
         /// </summary>
         /// <param name="conversion">Conversion factors for Red, Green & Blue</param>
         /// <returns></returns>

@@ -73,7 +73,7 @@ namespace LumeneraCamera
         #region preview_related
 
         /// <summary>
-        /// parent window handle of video preview widow - unmanaged HWND
+        /// parent window handle of video preview window - unmanaged HWND
         /// </summary>
         private int StreamWindowHdl;
 
