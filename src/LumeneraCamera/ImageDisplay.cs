@@ -115,7 +115,7 @@ namespace LumeneraCamera
             // blackFrames is reset on each run and lists black frame indices as "0, 3, ", with a
             // trailing separator. An empty string means no black frame was found.
             blackFrames = "";
-            //Calculate the number off black images
+            //Calculate the number of black images
             for (int k = 0; k < nbImage; k++)
             {
                 currentPixel = 0;
