@@ -414,10 +414,9 @@ namespace LumeneraCamera
                 {
                     if (fdlg.ShowDialog() == DialogResult.OK)
                     {
-                        int fdlgIndex = fdlg.FilterIndex;
                         // FilterIndex is 1-based and follows the order of entries in the 8-bit
                         // filter string.
-                        switch (fdlgIndex)
+                        switch (fdlg.FilterIndex)
                         {
                             case 1: //bmp
                                 myImage.Save(fdlg.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
