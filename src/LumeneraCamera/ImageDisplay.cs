@@ -94,7 +94,6 @@ namespace LumeneraCamera
             // middle is the cost of two back-to-back DateTime.Now reads. It is subtracted from the
             // capture span so the timing overhead is not counted as capture time.
             TimeSpan middle = t1 - t0;
-            double frameRateGet = api.GetFrameRate(camera); //Get the current frame rate.
             nbBytes = format.Width / format.SubSampleX * (format.Height / format.SubSampleY); //image size
             if (format.PixelFormat == dll.LucamPixelFormat.PIXELFORMAT16)
                 nbBytes *= 2;
