@@ -15,7 +15,7 @@ using MainForm = VideoFormatTest.VideoFormatTest;
 namespace Tests
 {
     /// <summary>
-    /// The jobs of the main window, clicked through on the stand-in camera.
+    /// What the main window does, clicked through on the stand-in camera.
     /// </summary>
     public class ProgramTests : IDisposable
     {
