@@ -85,7 +85,7 @@ namespace VideoFormatTest
             this.label24 = new System.Windows.Forms.Label();
             this.label23 = new System.Windows.Forms.Label();
             this.label22 = new System.Windows.Forms.Label();
-            this.FrameMinGB = new System.Windows.Forms.GroupBox();
+            this.MainFrameGB = new System.Windows.Forms.GroupBox();
             this.WBBtn = new System.Windows.Forms.Button();
             this.CaptureBtn = new System.Windows.Forms.Button();
             this.SnapshotBtn = new System.Windows.Forms.Button();
@@ -124,7 +124,7 @@ namespace VideoFormatTest
             this.FirstFrameGB.SuspendLayout();
             this.SecondFrameGB.SuspendLayout();
             this.TestGB.SuspendLayout();
-            this.FrameMinGB.SuspendLayout();
+            this.MainFrameGB.SuspendLayout();
             this.PropertiesGB.SuspendLayout();
             this.FrameFormatGB.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -136,7 +136,7 @@ namespace VideoFormatTest
             this.ControlPanel.Controls.Add(this.FirstFrameGB);
             this.ControlPanel.Controls.Add(this.SecondFrameGB);
             this.ControlPanel.Controls.Add(this.TestGB);
-            this.ControlPanel.Controls.Add(this.FrameMinGB);
+            this.ControlPanel.Controls.Add(this.MainFrameGB);
             this.ControlPanel.Controls.Add(this.CamIndexTB);
             this.ControlPanel.Controls.Add(this.ConnectionBtn);
             this.ControlPanel.Dock = System.Windows.Forms.DockStyle.Left;
@@ -707,23 +707,23 @@ namespace VideoFormatTest
             this.label22.TabIndex = 13;
             this.label22.Text = "Number of pass";
             // 
-            // FrameMinGB
+            // MainFrameGB
             // 
-            this.FrameMinGB.Controls.Add(this.WBBtn);
-            this.FrameMinGB.Controls.Add(this.CaptureBtn);
-            this.FrameMinGB.Controls.Add(this.SnapshotBtn);
-            this.FrameMinGB.Controls.Add(this.PreviewBtn);
-            this.FrameMinGB.Controls.Add(this.UpdateBtn);
-            this.FrameMinGB.Controls.Add(this.VersionBtn);
-            this.FrameMinGB.Controls.Add(this.RefreshBtn);
-            this.FrameMinGB.Controls.Add(this.PropertiesGB);
-            this.FrameMinGB.Controls.Add(this.FrameFormatGB);
-            this.FrameMinGB.Location = new System.Drawing.Point(3, 34);
-            this.FrameMinGB.Name = "FrameMinGB";
-            this.FrameMinGB.Size = new System.Drawing.Size(331, 206);
-            this.FrameMinGB.TabIndex = 22;
-            this.FrameMinGB.TabStop = false;
-            this.FrameMinGB.Text = "Camera Properties";
+            this.MainFrameGB.Controls.Add(this.WBBtn);
+            this.MainFrameGB.Controls.Add(this.CaptureBtn);
+            this.MainFrameGB.Controls.Add(this.SnapshotBtn);
+            this.MainFrameGB.Controls.Add(this.PreviewBtn);
+            this.MainFrameGB.Controls.Add(this.UpdateBtn);
+            this.MainFrameGB.Controls.Add(this.VersionBtn);
+            this.MainFrameGB.Controls.Add(this.RefreshBtn);
+            this.MainFrameGB.Controls.Add(this.PropertiesGB);
+            this.MainFrameGB.Controls.Add(this.FrameFormatGB);
+            this.MainFrameGB.Location = new System.Drawing.Point(3, 34);
+            this.MainFrameGB.Name = "MainFrameGB";
+            this.MainFrameGB.Size = new System.Drawing.Size(331, 206);
+            this.MainFrameGB.TabIndex = 22;
+            this.MainFrameGB.TabStop = false;
+            this.MainFrameGB.Text = "Camera Properties";
             // 
             // WBBtn
             // 
@@ -1064,7 +1064,7 @@ namespace VideoFormatTest
             this.SecondFrameGB.PerformLayout();
             this.TestGB.ResumeLayout(false);
             this.TestGB.PerformLayout();
-            this.FrameMinGB.ResumeLayout(false);
+            this.MainFrameGB.ResumeLayout(false);
             this.PropertiesGB.ResumeLayout(false);
             this.PropertiesGB.PerformLayout();
             this.FrameFormatGB.ResumeLayout(false);
@@ -1080,7 +1080,7 @@ namespace VideoFormatTest
         private System.Windows.Forms.Panel OutputPanel;
         private System.Windows.Forms.TextBox CamIndexTB;
         private System.Windows.Forms.Button ConnectionBtn;
-        private System.Windows.Forms.GroupBox FrameMinGB;
+        private System.Windows.Forms.GroupBox MainFrameGB;
         private System.Windows.Forms.Button CaptureBtn;
         private System.Windows.Forms.Button SnapshotBtn;
         private System.Windows.Forms.Button PreviewBtn;

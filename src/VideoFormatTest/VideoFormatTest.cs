@@ -16,7 +16,7 @@ namespace VideoFormatTest
         {
             InitializeComponent();
             // These groups stay disabled until a camera is opened, since their handlers need cam.
-            this.FrameMinGB.Enabled = false;
+            this.MainFrameGB.Enabled = false;
             this.FirstFrameGB.Enabled = false;
             this.SecondFrameGB.Enabled = false;
             this.TestGB.Enabled = false;
@@ -57,7 +57,7 @@ namespace VideoFormatTest
                 // The property and test groups are enabled only once the camera is open, because
                 // their handlers all use cam.
                 this.ConnectionBtn.Text = "Dis&connect";
-                this.FrameMinGB.Enabled = true;
+                this.MainFrameGB.Enabled = true;
                 this.FirstFrameGB.Enabled = true;
                 this.SecondFrameGB.Enabled = true;
                 this.TestGB.Enabled = true;
@@ -78,7 +78,7 @@ namespace VideoFormatTest
                 }
 
                 this.ConnectionBtn.Text = "&Connect";
-                this.FrameMinGB.Enabled = false;
+                this.MainFrameGB.Enabled = false;
                 this.FirstFrameGB.Enabled = false;
                 this.SecondFrameGB.Enabled = false;
                 this.TestGB.Enabled = false;
